@@ -1,5 +1,6 @@
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Microsoft.Maui.Controls.PointerEventArgs;
 
 namespace Syncfusion.Maui.Inputs
 {
@@ -549,7 +550,7 @@ namespace Syncfusion.Maui.Inputs
                         var newColor = ColorConverter.HexToColor(sanitized);
                         UpdateInternalSelectedColor(newColor);
 
-                        ((IColorPicker)colorPicker).UpdateSpectrumChanges(isAlpha:false);
+                        ((IColorPicker)colorPicker).UpdateSpectrumChanges(isDrag: false);
                     }
                 }
             }
@@ -577,7 +578,7 @@ namespace Syncfusion.Maui.Inputs
 
                 Microsoft.Maui.Graphics.Color newColor = ColorConverter.RgbaToColor(r, g, b, a);
                 UpdateInternalSelectedColor(newColor);
-                ((IColorPicker)colorPicker).UpdateSpectrumChanges(isAlpha:false);
+                ((IColorPicker)colorPicker).UpdateSpectrumChanges(isDrag: false);
             }
             finally
             {
@@ -604,7 +605,7 @@ namespace Syncfusion.Maui.Inputs
                 // the transparency.
                 Microsoft.Maui.Graphics.Color newColor = ColorConverter.HsvToRgb(h, s, v, alpha);
                 UpdateInternalSelectedColor(newColor);
-                ((IColorPicker)colorPicker).UpdateSpectrumChanges(isAlpha:false);
+                ((IColorPicker)colorPicker).UpdateSpectrumChanges(isDrag: false);
             }
             finally
             {

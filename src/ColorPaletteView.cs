@@ -6,6 +6,7 @@ using Microsoft.Maui.Graphics;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Graphics.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.Inputs
 {
@@ -61,6 +62,7 @@ namespace Syncfusion.Maui.Inputs
         protected override void OnHandlerChanged()
         {
             base.OnHandlerChanged();
+#if WINDOWS
             if (this.Handler != null && this.Handler.PlatformView != null)
             {
                 if (this.Handler.PlatformView is Microsoft.UI.Xaml.UIElement element)
@@ -70,6 +72,7 @@ namespace Syncfusion.Maui.Inputs
                     element.IsTabStop = true;
                 }
             }
+#endif
         }
 
         protected override Microsoft.Maui.Graphics.Size MeasureContent(double widthConstraint, double heightConstraint)

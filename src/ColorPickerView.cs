@@ -2,6 +2,8 @@ using System.Collections.ObjectModel;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.Inputs.Localization;
+using PointerEventArgs = Microsoft.Maui.Controls.PointerEventArgs;
 using Syncfusion.Maui.Popup;
 using Colors = Microsoft.Maui.Graphics.Colors;
 

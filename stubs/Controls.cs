@@ -1,0 +1,108 @@
+// Stand-in for the outside package Syncfusion.Maui.Core, which no registry serves: its views,
+// each built on the MAUI view that does the same work.
+namespace Syncfusion.Maui.Core
+{
+    public class SfLabel : Label
+    {
+    }
+
+    public class SfBorder : Border
+    {
+    }
+
+    public class SfGrid : Grid
+    {
+    }
+
+    public class SfBoxView : BoxView
+    {
+    }
+
+    public class SfVerticalStackLayout : VerticalStackLayout
+    {
+    }
+
+    public class SfHorizontalStackLayout : HorizontalStackLayout
+    {
+    }
+
+    public class SfEntry : Entry
+    {
+    }
+
+    public enum ContainerType
+    {
+        Filled,
+        Outlined,
+        None
+    }
+
+    /// <summary>An input view with a hint above it.</summary>
+    public class SfTextInputLayout : ContentView
+    {
+        public ContainerType ContainerType { get; set; }
+
+        public string? Hint { get; set; }
+
+        public Thickness InputViewPadding { get; set; }
+
+        public bool ReserveSpaceForAssistiveLabels { get; set; }
+    }
+
+    /// <summary>A view that shows hover and press backgrounds behind its content.</summary>
+    public class SfEffectsViewAdv : ContentView
+    {
+        public Brush? HighlightBackground { get; set; }
+
+        public Brush? RippleBackground { get; set; }
+
+        public bool IsLiquidGlassEffect { get; set; }
+    }
+
+    /// <summary>Text settings that a control hands on to its labels.</summary>
+    public class LabelStyle : Element
+    {
+        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(LabelStyle), Colors.Black);
+
+        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create(nameof(FontSize), typeof(double), typeof(LabelStyle), 14d);
+
+        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create(nameof(FontFamily), typeof(string), typeof(LabelStyle), null);
+
+        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(LabelStyle), FontAttributes.None);
+
+        public Color TextColor
+        {
+            get => (Color)GetValue(TextColorProperty);
+            set => SetValue(TextColorProperty, value);
+        }
+
+        public double FontSize
+        {
+            get => (double)GetValue(FontSizeProperty);
+            set => SetValue(FontSizeProperty, value);
+        }
+
+        public string? FontFamily
+        {
+            get => (string?)GetValue(FontFamilyProperty);
+            set => SetValue(FontFamilyProperty, value);
+        }
+
+        public FontAttributes FontAttributes
+        {
+            get => (FontAttributes)GetValue(FontAttributesProperty);
+            set => SetValue(FontAttributesProperty, value);
+        }
+    }
+}
+
+namespace Syncfusion.Maui.Buttons
+{
+    /// <summary>A button whose content may come from a template.</summary>
+    public class SfButton : Button
+    {
+        public DataTemplate? Content { get; set; }
+
+        public Brush? ButtonRippleBackground { get; set; }
+    }
+}

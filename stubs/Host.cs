@@ -1,0 +1,152 @@
+// Stand-in for the host platform, which would render on a device: it gives views handlers, lays
+// them out, runs the dispatcher and delivers touches, taps, keys and pointer gestures to what the
+// views register. Nothing renders. The tests and the example use it.
+using System.Reflection;
+using Microsoft.Maui.Dispatching;
+using Microsoft.Maui.Handlers;
+using Syncfusion.Maui.Core;
+using Syncfusion.Maui.Core.Internals;
+
+namespace Host
+{
+    public static class StandIn
+    {
+        static readonly MethodInfo SendPointerReleased = typeof(PointerGestureRecognizer).GetMethod("SendPointerReleased", BindingFlags.Instance | BindingFlags.NonPublic)!;
+
+        /// <summary>Gives this thread a dispatcher, as the platform's main thread has.</summary>
+        public static void Start() => DispatcherProvider.SetCurrent(new DispatcherProviderStandIn());
+
+        /// <summary>Gives the element and each view under it, now and later, a handler.</summary>
+        public static void Attach(Element root)
+        {
+            Give(root);
+            foreach (var descendant in ((IVisualTreeElement)root).GetVisualTreeDescendants())
+            {
+                if (descendant is Element element)
+                {
+                    Give(element);
+                }
+            }
+            root.DescendantAdded -= OnDescendantAdded;
+            root.DescendantAdded += OnDescendantAdded;
+        }
+
+        /// <summary>Lays the view out in a window of the given size.</summary>
+        public static void Layout(IView view, double width, double height)
+        {
+            view.Measure(width, height);
+            view.Arrange(new Rect(0, 0, width, height));
+        }
+
+        public static void Tap(SfView view, Point point)
+        {
+            foreach (var listener in view.GestureListeners.OfType<ITapGestureListener>().ToList())
+            {
+                listener.OnTap(new TapEventArgs(point));
+            }
+        }
+
+        public static void Touch(SfView view, PointerActions action, Point point)
+        {
+            foreach (var listener in view.TouchListeners.ToList())
+            {
+                listener.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(view, action, point));
+            }
+        }
+
+        /// <summary>A key pressed and released while the view has focus.</summary>
+        public static void Key(SfView view, KeyboardKey key)
+        {
+            foreach (var listener in view.KeyboardListeners.ToList())
+            {
+                listener.OnKeyDown(new KeyEventArgs(key));
+                listener.OnKeyUp(new KeyEventArgs(key));
+            }
+        }
+
+        /// <summary>A pointer pressed and released on the view: its pointer recognizers hear the release.</summary>
+        public static void PointerRelease(View view)
+        {
+            foreach (var recognizer in view.GestureRecognizers.OfType<PointerGestureRecognizer>().ToList())
+            {
+                Func<IElement?, Point?> position = _ => Point.Zero;
+                var arguments = SendPointerReleased.GetParameters().Select((p, i) => i switch
+                {
+                    0 => view,
+                    1 => position,
+                    _ => p.DefaultValue,
+                }).ToArray();
+                SendPointerReleased.Invoke(recognizer, arguments);
+            }
+        }
+
+        static void OnDescendantAdded(object? sender, ElementEventArgs e) => Give(e.Element);
+
+        static void Give(Element element)
+        {
+            if (element is IView view && element.Handler == null)
+            {
+                element.Handler = new StandInHandler();
+                foreach (var child in ((IVisualTreeElement)element).GetVisualTreeDescendants().OfType<Element>())
+                {
+                    Give(child);
+                }
+            }
+        }
+    }
+
+    /// <summary>The handler that the platform would give a view: it measures and arranges the view's
+    /// children through MAUI's layout code and renders nothing.</summary>
+    public class StandInHandler : ViewHandler<IView, object>
+    {
+        public StandInHandler() : base(new PropertyMapper<IView, StandInHandler>())
+        {
+        }
+
+        protected override object CreatePlatformView() => new object();
+
+        public override Size GetDesiredSize(double widthConstraint, double heightConstraint)
+        {
+            if (VirtualView is ICrossPlatformLayout layout)
+            {
+                return layout.CrossPlatformMeasure(widthConstraint, heightConstraint);
+            }
+            return new Size(Math.Max(VirtualView.Width, 0), Math.Max(VirtualView.Height, 0));
+        }
+
+        public override void PlatformArrange(Rect frame)
+        {
+            if (VirtualView is ICrossPlatformLayout layout)
+            {
+                layout.CrossPlatformArrange(new Rect(Point.Zero, frame.Size));
+            }
+        }
+    }
+
+    class DispatcherProviderStandIn : IDispatcherProvider
+    {
+        readonly DispatcherStandIn dispatcher = new();
+
+        public IDispatcher? GetForCurrentThread() => dispatcher;
+    }
+
+    /// <summary>Runs work at once on the caller's thread, and delayed work after its delay.</summary>
+    class DispatcherStandIn : IDispatcher
+    {
+        public bool IsDispatchRequired => false;
+
+        public bool Dispatch(Action action)
+        {
+            action();
+            return true;
+        }
+
+        public bool DispatchDelayed(TimeSpan delay, Action action)
+        {
+            Task.Delay(delay).ContinueWith(_ => action());
+            return true;
+        }
+
+        public IDispatcherTimer CreateTimer() => throw new NotSupportedException("The host stand-in has no timers.");
+    }
+}
