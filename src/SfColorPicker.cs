@@ -754,6 +754,19 @@ namespace Syncfusion.Maui.Inputs
         private bool isHandlingColorChange;
         #endregion
 
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SfColorPicker"/> class.
+        /// </summary>
+        public SfColorPicker()
+        {
+            InitializeThemeResources();
+            Initialize();
+        }
+
+        #endregion
+
         #region Internal properties
 
         /// <summary>

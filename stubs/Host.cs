@@ -13,8 +13,25 @@ namespace Host
     {
         static readonly MethodInfo SendPointerReleased = typeof(PointerGestureRecognizer).GetMethod("SendPointerReleased", BindingFlags.Instance | BindingFlags.NonPublic)!;
 
-        /// <summary>Gives this thread a dispatcher, as the platform's main thread has.</summary>
-        public static void Start() => DispatcherProvider.SetCurrent(new DispatcherProviderStandIn());
+        static readonly DispatcherStandIn dispatcher = new();
+
+        internal static IDispatcher Dispatcher => dispatcher;
+
+        /// <summary>The popups on screen, the newest last.</summary>
+        public static List<Syncfusion.Maui.Popup.SfPopup> Popups { get; } = new();
+
+        /// <summary>Makes this thread the platform's main thread, with its dispatcher.</summary>
+        public static void Start()
+        {
+            Popups.Clear();
+            dispatcher.Clear();
+            DispatcherProvider.SetCurrent(new DispatcherProviderStandIn());
+            SynchronizationContext.SetSynchronizationContext(dispatcher);
+        }
+
+        /// <summary>Runs the main loop for a while: what was dispatched, what was delayed and
+        /// what was awaited runs as it comes due.</summary>
+        public static void Run(int milliseconds = 250) => dispatcher.Run(TimeSpan.FromMilliseconds(milliseconds));
 
         /// <summary>Gives the element and each view under it, now and later, a handler.</summary>
         public static void Attach(Element root)
@@ -99,9 +116,14 @@ namespace Host
     /// children through MAUI's layout code and renders nothing.</summary>
     public class StandInHandler : ViewHandler<IView, object>
     {
-        public StandInHandler() : base(new PropertyMapper<IView, StandInHandler>())
+        public StandInHandler() : base(new PropertyMapper<IView, StandInHandler>(), Commands)
         {
         }
+
+        static readonly CommandMapper<IView, StandInHandler> Commands = new()
+        {
+            [nameof(IView.Focus)] = (handler, view, request) => (request as FocusRequest)?.TrySetResult(true),
+        };
 
         protected override object CreatePlatformView() => new object();
 
@@ -125,28 +147,70 @@ namespace Host
 
     class DispatcherProviderStandIn : IDispatcherProvider
     {
-        readonly DispatcherStandIn dispatcher = new();
-
-        public IDispatcher? GetForCurrentThread() => dispatcher;
+        public IDispatcher? GetForCurrentThread() => StandIn.Dispatcher;
     }
 
-    /// <summary>Runs work at once on the caller's thread, and delayed work after its delay.</summary>
-    class DispatcherStandIn : IDispatcher
+    /// <summary>The platform's main loop: dispatched work, delayed work and awaited continuations
+    /// wait in one queue until <see cref="StandIn.Run"/> runs them on the caller's thread.</summary>
+    class DispatcherStandIn : SynchronizationContext, IDispatcher
     {
+        readonly List<(DateTime Due, Action Action)> queue = new();
+
         public bool IsDispatchRequired => false;
 
-        public bool Dispatch(Action action)
+        public void Clear()
         {
-            action();
-            return true;
+            lock (queue)
+            {
+                queue.Clear();
+            }
         }
+
+        public bool Dispatch(Action action) => DispatchDelayed(TimeSpan.Zero, action);
 
         public bool DispatchDelayed(TimeSpan delay, Action action)
         {
-            Task.Delay(delay).ContinueWith(_ => action());
+            lock (queue)
+            {
+                queue.Add((DateTime.UtcNow + delay, action));
+            }
             return true;
         }
 
         public IDispatcherTimer CreateTimer() => throw new NotSupportedException("The host stand-in has no timers.");
+
+        public override void Post(SendOrPostCallback callback, object? state) => Dispatch(() => callback(state));
+
+        public override void Send(SendOrPostCallback callback, object? state) => callback(state);
+
+        public void Run(TimeSpan duration)
+        {
+            var end = DateTime.UtcNow + duration;
+            while (true)
+            {
+                Action? next = null;
+                lock (queue)
+                {
+                    var index = queue.FindIndex(item => item.Due <= DateTime.UtcNow);
+                    if (index >= 0)
+                    {
+                        next = queue[index].Action;
+                        queue.RemoveAt(index);
+                    }
+                }
+                if (next != null)
+                {
+                    next();
+                }
+                else if (DateTime.UtcNow >= end)
+                {
+                    return;
+                }
+                else
+                {
+                    Thread.Sleep(5);
+                }
+            }
+        }
     }
 }

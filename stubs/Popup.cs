@@ -97,6 +97,7 @@ namespace Syncfusion.Maui.Popup
             else
             {
                 popup.Content = null;
+                Host.StandIn.Popups.Remove(popup);
                 popup.Closed?.Invoke(popup, EventArgs.Empty);
             }
         }
@@ -107,6 +108,10 @@ namespace Syncfusion.Maui.Popup
         {
             Content = ContentTemplate?.CreateContent() as View;
             Parent = RelativeView;
+            if (!Host.StandIn.Popups.Contains(this))
+            {
+                Host.StandIn.Popups.Add(this);
+            }
             if (RelativeView?.Handler is Host.StandInHandler)
             {
                 Host.StandIn.Attach(this);
