@@ -63,13 +63,23 @@ namespace Host
             }
         }
 
-        public static void Touch(SfView view, PointerActions action, Point point)
+        public static void Touch(View view, PointerActions action, Point point)
         {
-            foreach (var listener in view.TouchListeners.ToList())
+            var listeners = view is SfView sfView ? sfView.TouchListeners : TouchListenerExtensions.GetTouchListeners(view);
+            foreach (var listener in listeners.ToList())
             {
                 listener.OnTouch(new Syncfusion.Maui.Core.Internals.PointerEventArgs(view, action, point));
             }
         }
+
+        /// <summary>A tap on the row of the item in a list view.</summary>
+        public static void TapItem(Syncfusion.Maui.ListView.SfListView listView, object item) => listView.OnItemTapped(item);
+
+        /// <summary>The load-more row of a list view reached.</summary>
+        public static void LoadMore(Syncfusion.Maui.ListView.SfListView listView) => listView.OnLoadMore();
+
+        /// <summary>A tap on the close button of a chip.</summary>
+        public static void CloseChip(Syncfusion.Maui.Core.Chips.SfChip chip) => ((Syncfusion.Maui.Core.Chips.SfChipGroup)chip.Parent.Parent).OnCloseButtonTapped(chip);
 
         /// <summary>A key pressed and released while the view has focus.</summary>
         public static void Key(SfView view, KeyboardKey key)

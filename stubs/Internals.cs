@@ -53,6 +53,18 @@ namespace Syncfusion.Maui.Core.Internals
         void OnTouch(PointerEventArgs e);
     }
 
+    public static class TouchListenerExtensions
+    {
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<View, List<ITouchListener>> listeners = new();
+
+        internal static List<ITouchListener> GetTouchListeners(View view) => listeners.GetOrCreateValue(view);
+
+        /// <summary>Has the platform report touches on any view to the listener.</summary>
+        public static void AddTouchListener(this View view, ITouchListener listener) => GetTouchListeners(view).Add(listener);
+
+        public static void RemoveTouchListener(this View view, ITouchListener listener) => GetTouchListeners(view).Remove(listener);
+    }
+
     public interface IGestureListener
     {
     }
@@ -100,19 +112,6 @@ namespace Syncfusion.Maui.Core.Internals
         void OnKeyUp(KeyEventArgs args);
     }
 
-    public class SemanticsNode
-    {
-        public int Id { get; set; }
-
-        public Rect Bounds { get; set; }
-
-        public string? Text { get; set; }
-
-        public bool IsTouchEnabled { get; set; }
-
-        public Action<SemanticsNode>? OnClick { get; set; }
-    }
-
     public static class BindingHelper
     {
         /// <summary>A binding to <paramref name="propertyName"/> of the source, read through
@@ -136,6 +135,19 @@ namespace Syncfusion.Maui.Core.Internals
 
 namespace Syncfusion.Maui.Graphics.Internals
 {
+    public class SemanticsNode
+    {
+        public int Id { get; set; }
+
+        public Rect Bounds { get; set; }
+
+        public string? Text { get; set; }
+
+        public bool IsTouchEnabled { get; set; }
+
+        public Action<SemanticsNode>? OnClick { get; set; }
+    }
+
     public enum DrawingOrder
     {
         NoDraw,

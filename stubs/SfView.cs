@@ -55,6 +55,12 @@ namespace Syncfusion.Maui.Core
 
         protected virtual List<SemanticsNode>? GetSemanticsNodesCore(double width, double height) => null;
 
+        /// <summary>The nodes that screen readers were last given.</summary>
+        public List<SemanticsNode>? SemanticsNodes { get; private set; }
+
+        /// <summary>Has screen readers read the view's nodes again.</summary>
+        public void InvalidateSemantics() => SemanticsNodes = GetSemanticsNodesCore(Width, Height);
+
         public void AddTouchListener(ITouchListener listener) => TouchListeners.Add(listener);
 
         public void RemoveTouchListener(ITouchListener listener) => TouchListeners.Remove(listener);

@@ -1,5 +1,6 @@
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.Core.Internals;
+using PointerEventArgs = Syncfusion.Maui.Core.Internals.PointerEventArgs;
 
 namespace Syncfusion.Maui.Inputs.DropDownControls
 {

@@ -1,0 +1,81 @@
+// Stand-in for the outside package Syncfusion.Maui.Core (namespace Chips), which no registry
+// serves: a group that shows one chip with a close button for each item.
+using System.Collections;
+using System.Collections.Specialized;
+
+namespace Syncfusion.Maui.Core.Chips
+{
+    public class SelectionChangedEventArgs : EventArgs
+    {
+        public SelectionChangedEventArgs(object? removedItem) => RemovedItem = removedItem;
+
+        public object? AddedItem { get; }
+
+        public object? RemovedItem { get; }
+    }
+
+    /// <summary>A chip: its text and a close button.</summary>
+    public class SfChip : Button
+    {
+        public object? Item { get; internal set; }
+    }
+
+    public class SfChipGroup : ContentView
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IList), typeof(SfChipGroup), null, propertyChanged: OnItemsSourceChanged);
+
+        public static readonly BindableProperty DisplayMemberPathProperty = BindableProperty.Create(nameof(DisplayMemberPath), typeof(string), typeof(SfChipGroup), null, propertyChanged: (bindable, oldValue, newValue) => ((SfChipGroup)bindable).UpdateChips());
+
+        public SfChipGroup() => Content = ChipLayout;
+
+        public IList? ItemsSource
+        {
+            get => (IList?)GetValue(ItemsSourceProperty);
+            set => SetValue(ItemsSourceProperty, value);
+        }
+
+        public string? DisplayMemberPath
+        {
+            get => (string?)GetValue(DisplayMemberPathProperty);
+            set => SetValue(DisplayMemberPathProperty, value);
+        }
+
+        public Layout ChipLayout { get; } = new FlexLayout { Wrap = Microsoft.Maui.Layouts.FlexWrap.Wrap };
+
+        /// <summary>Raised when a chip's close button is tapped.</summary>
+        public event EventHandler<SelectionChangedEventArgs>? ItemRemoved;
+
+        static void OnItemsSourceChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var group = (SfChipGroup)bindable;
+            if (oldValue is INotifyCollectionChanged oldItems)
+            {
+                oldItems.CollectionChanged -= group.OnItemsChanged;
+            }
+            if (newValue is INotifyCollectionChanged newItems)
+            {
+                newItems.CollectionChanged += group.OnItemsChanged;
+            }
+            group.UpdateChips();
+        }
+
+        void OnItemsChanged(object? sender, NotifyCollectionChangedEventArgs e) => UpdateChips();
+
+        void UpdateChips()
+        {
+            ChipLayout.Children.Clear();
+            foreach (var item in ItemsSource ?? Array.Empty<object>())
+            {
+                var text = string.IsNullOrEmpty(DisplayMemberPath) ? item?.ToString() : item?.GetType().GetProperty(DisplayMemberPath)?.GetValue(item)?.ToString();
+                ChipLayout.Children.Add(new SfChip { Text = text, Item = item });
+            }
+        }
+
+        /// <summary>What the platform does when a chip's close button is tapped.</summary>
+        internal void OnCloseButtonTapped(SfChip chip)
+        {
+            ChipLayout.Children.Remove(chip);
+            ItemRemoved?.Invoke(this, new SelectionChangedEventArgs(chip.Item));
+        }
+    }
+}
