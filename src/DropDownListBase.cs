@@ -207,7 +207,7 @@ namespace Syncfusion.Maui.Inputs
             InputView.TextChanged += InputView_TextChanged;
             InputView.Focused += (sender, e) => VisualStateManager.GoToState(this, "Focused");
             InputView.Unfocused += (sender, e) => VisualStateManager.GoToState(this, IsEnabled ? "Normal" : "Disabled");
-            ChipGroup = new SfChipGroup();
+            ChipGroup = new SfChipGroup { IsVisible = false };
             var textArea = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) } };
             textArea.Add(ChipGroup, 0, 0);
             textArea.Add(InputView, 1, 0);
@@ -516,7 +516,11 @@ namespace Syncfusion.Maui.Inputs
         internal bool IsFiltering { get; set; }
         internal bool IsMultiSelection { get; set; }
         internal bool IsMultiSelectionDelimiter { get; set; }
-        internal bool IsMultiSelectionToken { get; set; }
+        internal bool IsMultiSelectionToken
+        {
+            get { return ChipGroup!.IsVisible; }
+            set { ChipGroup!.IsVisible = value; }
+        }
         internal bool IsMultiSelectionText { get; set; }
         internal bool IsWrapMode { get; set; }
         internal bool IsEnabledAutoSize { get; set; }

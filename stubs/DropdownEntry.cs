@@ -43,9 +43,30 @@ namespace Syncfusion.Maui.Core
 
         public bool ShowBorderLine { get; private set; } = true;
 
-        public bool IsClearIconVisible { get; set; }
+        bool isClearIconVisible;
+        bool isDropdownIconVisible = true;
 
-        public bool IsDropdownIconVisible { get; set; } = true;
+        public bool IsClearIconVisible
+        {
+            get => isClearIconVisible;
+            set
+            {
+                isClearIconVisible = value;
+                UpdateElementsBounds(Bounds);
+                InvalidateDrawable();
+            }
+        }
+
+        public bool IsDropdownIconVisible
+        {
+            get => isDropdownIconVisible;
+            set
+            {
+                isDropdownIconVisible = value;
+                UpdateElementsBounds(Bounds);
+                InvalidateDrawable();
+            }
+        }
 
         public Color DropDownArrowColor { get; set; } = Colors.Black;
 

@@ -132,7 +132,12 @@ namespace Host
 
         static readonly CommandMapper<IView, StandInHandler> Commands = new()
         {
-            [nameof(IView.Focus)] = (handler, view, request) => (request as FocusRequest)?.TrySetResult(true),
+            [nameof(IView.Focus)] = (handler, view, request) =>
+            {
+                view.IsFocused = true;
+                (request as FocusRequest)?.TrySetResult(true);
+            },
+            [nameof(IView.Unfocus)] = (handler, view, request) => view.IsFocused = false,
         };
 
         protected override object CreatePlatformView() => new object();

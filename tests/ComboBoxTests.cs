@@ -1,0 +1,224 @@
+using System.Collections.ObjectModel;
+using Host;
+using Syncfusion.Maui.Core.Chips;
+using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.Inputs;
+using Syncfusion.Maui.ListView;
+
+public class ComboBoxTests
+{
+    public record Fruit(string Name);
+
+    static ObservableCollection<Fruit> Fruits() =>
+        new(new[] { "Apple", "Apricot", "Banana", "Cherry", "Crème brûlée" }.Select(name => new Fruit(name)));
+
+    static SfComboBox Show(SfComboBox comboBox, ObservableCollection<Fruit> fruits)
+    {
+        comboBox.ItemsSource = fruits;
+        comboBox.DisplayMemberPath = nameof(Fruit.Name);
+        return TestApp.Show(comboBox);
+    }
+
+    static List<string> Shown(SfComboBox comboBox) =>
+        comboBox.ListView!.Items.Cast<Fruit>().Select(fruit => fruit.Name).ToList();
+
+    static void TapDropDownButton(SfComboBox comboBox) => StandIn.Tap(comboBox, comboBox.DropDownButtonBounds.Center);
+
+    static void Type(SfComboBox comboBox, string text)
+    {
+        comboBox.InputView!.Text = text;
+        StandIn.Run(50);
+    }
+
+    [Fact]
+    public void PickKeepsSelectionIndexAndTextInStep()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox(), fruits);
+        var changed = new List<object>();
+        var values = new List<string?>();
+        comboBox.SelectionChanged += (s, e) => changed.AddRange(e.AddedItems);
+        comboBox.ValueChanged += (s, e) => values.Add(e.NewValue);
+        comboBox.SelectionChanging += (s, e) => e.Cancel = e.AddedItems.Contains(fruits[3]);
+
+        TapDropDownButton(comboBox);
+        Assert.True(comboBox.IsDropDownOpen);
+        Assert.Equal(5, Shown(comboBox).Count);
+        StandIn.TapItem(comboBox.ListView!, fruits[1]);
+
+        Assert.False(comboBox.IsDropDownOpen);
+        Assert.Equal(fruits[1], comboBox.SelectedItem);
+        Assert.Equal(1, comboBox.SelectedIndex);
+        Assert.Equal("Apricot", comboBox.Text);
+
+        comboBox.SelectedIndex = 2;
+        Assert.Equal(fruits[2], comboBox.SelectedItem);
+        Assert.Equal("Banana", comboBox.Text);
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[3]);
+        Assert.Equal(fruits[2], comboBox.SelectedItem);
+        Assert.Equal(new object[] { fruits[1], fruits[2] }, changed);
+        Assert.Equal(new[] { "Apricot", "Banana" }, values);
+    }
+
+    [Fact]
+    public void TypingFiltersHighlightsAndCompletes()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox { IsEditable = true, IsFilteringEnabled = true }, fruits);
+
+        Type(comboBox, "ap");
+        Assert.True(comboBox.IsDropDownOpen);
+        Assert.Equal(new[] { "Apple", "Apricot" }, Shown(comboBox));
+        Assert.Equal(fruits[0], comboBox.ListView!.SelectedItem);
+        Assert.Equal("Apple", comboBox.InputView!.Text);
+
+        StandIn.Key(comboBox, KeyboardKey.Down);
+        Assert.Equal(fruits[1], comboBox.ListView.SelectedItem);
+
+        Type(comboBox, "CREME");
+        Assert.Equal(new[] { "Crème brûlée" }, Shown(comboBox));
+
+        comboBox.TextSearchMode = ComboBoxTextSearchMode.Contains;
+        Type(comboBox, "an");
+        Assert.Equal(new[] { "Banana" }, Shown(comboBox));
+        Assert.Equal("an", comboBox.InputView.Text);
+
+        Type(comboBox, "zz");
+        Assert.True(comboBox.IsDropDownOpen);
+        Assert.True(comboBox.IsNoResultsFoundTextVisible);
+
+        Type(comboBox, "");
+        Assert.False(comboBox.IsDropDownOpen);
+
+        comboBox.MinimumPrefixCharacters = 2;
+        Type(comboBox, "a");
+        Assert.False(comboBox.IsDropDownOpen);
+    }
+
+    class LongNames : IComboBoxFilterBehavior
+    {
+        public Task<object> GetMatchingIndexes(SfComboBox source, ComboBoxFilterInfo filterInfo) =>
+            Task.FromResult<object>(((IEnumerable<Fruit>)source.ItemsSource!).Where(fruit => fruit.Name.Length > filterInfo.Text.Length + 5).ToList());
+    }
+
+    [Fact]
+    public void CustomFilterBehaviorChoosesTheItems()
+    {
+        var comboBox = Show(new SfComboBox { IsEditable = true, IsFilteringEnabled = true, FilterBehavior = new LongNames() }, Fruits());
+
+        Type(comboBox, "x");
+
+        Assert.Equal(new[] { "Apricot", "Crème brûlée" }, Shown(comboBox));
+    }
+
+    [Fact]
+    public void TokensAreChipsThatCloseAndClearButtonClears()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox { SelectionMode = ComboBoxSelectionMode.Multiple }, fruits);
+        var cleared = 0;
+        comboBox.ClearButtonClicked += (s, e) => cleared++;
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[0]);
+        StandIn.TapItem(comboBox.ListView!, fruits[2]);
+        StandIn.TapItem(comboBox.ListView!, fruits[3]);
+        StandIn.Run(50);
+        Assert.True(comboBox.IsDropDownOpen);
+        Assert.Equal(new object[] { fruits[0], fruits[2], fruits[3] }, comboBox.SelectedItems!.Cast<object>());
+        var chips = comboBox.ChipGroup!.ChipLayout.Children.Cast<SfChip>().ToList();
+        Assert.Equal(new[] { "Apple", "Banana", "Cherry" }, chips.Select(chip => chip.Text));
+
+        StandIn.CloseChip(chips[1]);
+        StandIn.Run(50);
+        Assert.Equal(new object[] { fruits[0], fruits[3] }, comboBox.SelectedItems!.Cast<object>());
+
+        Assert.True(comboBox.IsClearIconVisible);
+        StandIn.Tap(comboBox, comboBox.ClearButtonBounds.Center);
+        Assert.Empty(comboBox.SelectedItems!);
+        Assert.Equal(1, cleared);
+    }
+
+    [Fact]
+    public void DelimiterModeWritesThePicksInTheText()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox { SelectionMode = ComboBoxSelectionMode.Multiple, MultiSelectionDisplayMode = ComboBoxMultiSelectionDisplayMode.Delimiter }, fruits);
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[0]);
+        StandIn.TapItem(comboBox.ListView!, fruits[2]);
+        Assert.Equal("Apple,Banana", comboBox.Text);
+
+        StandIn.TapItem(comboBox.ListView!, fruits[0]);
+        StandIn.Run(50);
+        Assert.Equal("Banana", comboBox.Text);
+        Assert.Equal(new object[] { fruits[2] }, comboBox.SelectedItems!.Cast<object>());
+    }
+
+    [Fact]
+    public void MaximumSuggestionLoadsMorePageByPage()
+    {
+        var comboBox = Show(new SfComboBox { MaximumSuggestion = 2 }, Fruits());
+
+        TapDropDownButton(comboBox);
+        Assert.Equal(new[] { "Apple", "Apricot" }, Shown(comboBox));
+        Assert.Equal(LoadMoreOption.Auto, comboBox.ListView!.LoadMoreOption);
+
+        StandIn.LoadMore(comboBox.ListView);
+        StandIn.LoadMore(comboBox.ListView);
+
+        Assert.Equal(5, Shown(comboBox).Count);
+        Assert.Equal(LoadMoreOption.None, comboBox.ListView.LoadMoreOption);
+    }
+
+    [Fact]
+    public void ButtonAndTextSettingsReachTheEntry()
+    {
+        var comboBox = Show(new SfComboBox(), Fruits());
+        var icon = new Label { Text = "v" };
+        var settings = new DropDownButtonSettings { View = icon, Width = 30, Height = 20 };
+
+        comboBox.DropDownButtonSettings = settings;
+        settings.Width = 50;
+        comboBox.DropDownIconColor = Colors.Red;
+        comboBox.ShowBorder = false;
+        comboBox.HorizontalTextAlignment = TextAlignment.End;
+        comboBox.VerticalTextAlignment = TextAlignment.Start;
+
+        Assert.Same(icon, comboBox.DropDownButtonView);
+        Assert.Equal((50d, 20d), (comboBox.DropDownButtonWidth, comboBox.DropDownButtonHeight));
+        Assert.Equal(Colors.Red, comboBox.DropDownArrowColor);
+        Assert.False(comboBox.ShowBorderLine);
+        Assert.Equal((TextAlignment.End, TextAlignment.Start), (comboBox.InputView!.HorizontalTextAlignment, comboBox.InputView.VerticalTextAlignment));
+
+        comboBox.IsDropdownButtonVisible = false;
+        Assert.False(comboBox.IsDropdownIconVisible);
+        Assert.Equal(0, comboBox.DropDownButtonBounds.Width);
+    }
+
+    [Fact]
+    public void StyleStatesAndAppResourcesReachTheComboBox()
+    {
+        var resources = new ResourceDictionary
+        {
+            ["SfComboBoxNormalStroke"] = Colors.Gray,
+            ["SfComboBoxFocusedStroke"] = Colors.Blue,
+            ["SfComboBoxNormalTextColor"] = Colors.Black,
+            ["SfComboBoxDisabledTextColor"] = Colors.Silver,
+            ["SfComboBoxSelectedDropdownItemTextColor"] = Colors.Purple,
+        };
+        var comboBox = TestApp.Show(new SfComboBox(), resources);
+
+        Assert.Equal(Colors.Gray, comboBox.Stroke);
+        Assert.Equal(Colors.Purple, comboBox.SelectedDropDownItemTextStyle.TextColor);
+        comboBox.InputView!.Focus();
+        Assert.Equal(Colors.Blue, comboBox.Stroke);
+        comboBox.InputView.Unfocus();
+        Assert.Equal(Colors.Gray, comboBox.Stroke);
+        comboBox.IsEnabled = false;
+        Assert.Equal(Colors.Silver, comboBox.TextColor);
+    }
+}
