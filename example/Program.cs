@@ -1,4 +1,4 @@
-// An app that picks colours with SfColorPicker. The host stand-in does the platform's part:
+// An app that picks colours with SfColorPicker and fruits with SfComboBox. The host stand-in does the platform's part:
 // it gives the views handlers, runs the main loop and delivers the user's taps.
 using Host;
 using Syncfusion.Maui.Buttons;
@@ -29,8 +29,21 @@ Find<SfEntry>(popup, entry => true).Text = "#1E90FF";
 StandIn.Run();
 Console.WriteLine($"Picked by hex: {picker.SelectedColor.ToArgbHex()}, mode {picker.ColorMode}, popup open: {picker.IsOpen}");
 
+// The user types into a combo box of fruits, sees the matches and picks one.
+var comboBox = new SfComboBox { IsEditable = true, IsFilteringEnabled = true, DisplayMemberPath = "Name", ItemsSource = new[] { "Apple", "Apricot", "Banana", "Cherry" }.Select(name => new Fruit(name)).ToList() };
+comboBox.SelectionChanged += (sender, e) => Console.WriteLine($"SelectionChanged: {string.Join(", ", e.AddedItems)}");
+page.Content = new VerticalStackLayout { comboBox };
+StandIn.Layout(page, 800, 600);
+Find<Entry>(comboBox, entry => true).Text = "ap";
+var list = Find<Syncfusion.Maui.ListView.SfListView>(StandIn.Popups.Last(), view => true);
+Console.WriteLine($"Typed 'ap', the drop-down shows: {string.Join(", ", list.Items)}");
+StandIn.TapItem(list, list.Items.Last());
+Console.WriteLine($"Picked: {comboBox.SelectedItem}, text '{comboBox.Text}', index {comboBox.SelectedIndex}");
+
 static T Find<T>(Element root, Func<T, bool> match) where T : Element =>
     ((IVisualTreeElement)root).GetVisualTreeDescendants().OfType<T>().First(match);
+
+record Fruit(string Name);
 
 class ExampleApp : Application
 {

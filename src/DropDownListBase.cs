@@ -1145,9 +1145,14 @@ namespace Syncfusion.Maui.Inputs
             IsDownOrUpButtonClickEnabled = false;
         }
 
-        // Enter picks the highlighted item; Escape closes the drop-down.
+        // Enter raises the value change of the typed text and picks the highlighted item; Escape
+        // closes the drop-down.
         void IKeyboardListener.OnKeyUp(KeyEventArgs args)
         {
+            if (args.Key == KeyboardKey.Enter)
+            {
+                OnKeyPressCheckAndRaiseValueChanged();
+            }
             if (!IsDropDownOpen)
             {
                 return;

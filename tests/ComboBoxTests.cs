@@ -88,7 +88,12 @@ public class ComboBoxTests
         Type(comboBox, "zz");
         Assert.True(comboBox.IsDropDownOpen);
         Assert.True(comboBox.IsNoResultsFoundTextVisible);
+        var noResults = TestApp.Find<Label>(StandIn.Popups.Last(), label => label.Text == comboBox.NoResultsFoundText);
+        StandIn.Touch(noResults, PointerActions.Released, Point.Zero);
+        Assert.False(comboBox.IsDropDownOpen);
 
+        Type(comboBox, "ch");
+        Assert.True(comboBox.IsDropDownOpen);
         Type(comboBox, "");
         Assert.False(comboBox.IsDropDownOpen);
 

@@ -33,6 +33,9 @@ class TestApp : Application
     public static T Find<T>(Element root) where T : Element =>
         ((IVisualTreeElement)root).GetVisualTreeDescendants().OfType<T>().First();
 
+    public static T Find<T>(Element root, Func<T, bool> match) where T : Element =>
+        ((IVisualTreeElement)root).GetVisualTreeDescendants().OfType<T>().First(match);
+
     public static T FindVisible<T>(Element root) where T : VisualElement =>
         ((IVisualTreeElement)root).GetVisualTreeDescendants().OfType<T>().First(v => v.IsVisible);
 }
