@@ -27,7 +27,7 @@ public class ComboBoxTests
     static void Type(SfComboBox comboBox, string text)
     {
         comboBox.InputView!.Text = text;
-        StandIn.Run(50);
+        StandIn.Run();
     }
 
     [Fact]
@@ -130,14 +130,14 @@ public class ComboBoxTests
         StandIn.TapItem(comboBox.ListView!, fruits[0]);
         StandIn.TapItem(comboBox.ListView!, fruits[2]);
         StandIn.TapItem(comboBox.ListView!, fruits[3]);
-        StandIn.Run(50);
+        StandIn.Run();
         Assert.True(comboBox.IsDropDownOpen);
         Assert.Equal(new object[] { fruits[0], fruits[2], fruits[3] }, comboBox.SelectedItems!.Cast<object>());
         var chips = comboBox.ChipGroup!.ChipLayout.Children.Cast<SfChip>().ToList();
         Assert.Equal(new[] { "Apple", "Banana", "Cherry" }, chips.Select(chip => chip.Text));
 
         StandIn.CloseChip(chips[1]);
-        StandIn.Run(50);
+        StandIn.Run();
         Assert.Equal(new object[] { fruits[0], fruits[3] }, comboBox.SelectedItems!.Cast<object>());
 
         Assert.True(comboBox.IsClearIconVisible);
@@ -158,7 +158,7 @@ public class ComboBoxTests
         Assert.Equal("Apple,Banana", comboBox.Text);
 
         StandIn.TapItem(comboBox.ListView!, fruits[0]);
-        StandIn.Run(50);
+        StandIn.Run();
         Assert.Equal("Banana", comboBox.Text);
         Assert.Equal(new object[] { fruits[2] }, comboBox.SelectedItems!.Cast<object>());
     }
