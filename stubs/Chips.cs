@@ -9,8 +9,6 @@ namespace Syncfusion.Maui.Core.Chips
     {
         public SelectionChangedEventArgs(object? removedItem) => RemovedItem = removedItem;
 
-        public object? AddedItem { get; }
-
         public object? RemovedItem { get; }
     }
 

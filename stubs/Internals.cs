@@ -10,7 +10,6 @@ namespace Syncfusion.Maui.Core.Internals
         Moved,
         Released,
         Cancelled,
-        Entered,
         Exited
     }
 
@@ -83,15 +82,13 @@ namespace Syncfusion.Maui.Core.Internals
 
     public enum KeyboardKey
     {
-        None,
         Left,
         Up,
         Right,
         Down,
         Space,
         Enter,
-        Escape,
-        Tab
+        Escape
     }
 
     public class KeyEventArgs
@@ -99,8 +96,6 @@ namespace Syncfusion.Maui.Core.Internals
         public KeyEventArgs(KeyboardKey key) => Key = key;
 
         public KeyboardKey Key { get; }
-
-        public bool Handled { get; set; }
     }
 
     public interface IKeyboardListener

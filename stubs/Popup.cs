@@ -66,16 +66,11 @@ namespace Syncfusion.Maui.Popup
         /// <summary>The view the popup was last shown beside.</summary>
         public View? RelativeView { get; private set; }
 
-        public PopupRelativePosition RelativePosition { get; private set; }
-
-        public event EventHandler? Opened;
-
         public event EventHandler? Closed;
 
         public void ShowRelativeToView(View relative, PopupRelativePosition position, double absoluteX = 0, double absoluteY = 0)
         {
             RelativeView = relative;
-            RelativePosition = position;
             if (IsOpen)
             {
                 Show();
@@ -92,7 +87,6 @@ namespace Syncfusion.Maui.Popup
             if ((bool)newValue)
             {
                 popup.Show();
-                popup.Opened?.Invoke(popup, EventArgs.Empty);
             }
             else
             {

@@ -226,4 +226,36 @@ public class ComboBoxTests
         comboBox.IsEnabled = false;
         Assert.Equal(Colors.Silver, comboBox.TextColor);
     }
+
+    [Fact]
+    public void SearchPrefersTheWholeTextOverAPrefix()
+    {
+        var comboBox = new SfComboBox { DisplayMemberPath = nameof(Fruit.Name) };
+        var items = new List<object> { new Fruit("Apple pie"), new Fruit("Apple"), new Fruit("Pineapple") };
+        var search = new ComboBoxSearchBehavior();
+
+        Assert.Equal(1, search.GetHighlightIndex(comboBox, new ComboBoxSearchInfo { FilteredItems = items.AsReadOnly(), Text = "APPLE" }));
+        Assert.Equal(0, search.GetHighlightIndex(comboBox, new ComboBoxSearchInfo { FilteredItems = items.AsReadOnly(), Text = "app" }));
+        Assert.Equal(-1, search.GetHighlightIndex(comboBox, new ComboBoxSearchInfo { FilteredItems = items.AsReadOnly(), Text = "nea" }));
+        comboBox.TextSearchMode = ComboBoxTextSearchMode.Contains;
+        Assert.Equal(2, search.GetHighlightIndex(comboBox, new ComboBoxSearchInfo { FilteredItems = items.AsReadOnly(), Text = "nea" }));
+    }
+
+    [Fact]
+    public void CancelledClosingAndChipRemovalKeepWhatIsThere()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox { SelectionMode = ComboBoxSelectionMode.Multiple }, fruits);
+        comboBox.DropDownClosing += (s, e) => e.Cancel = true;
+        comboBox.SelectionChanging += (s, e) => e.Cancel = e.RemovedItems.Count > 0;
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[0]);
+        StandIn.CloseChip(comboBox.ChipGroup!.ChipLayout.Children.Cast<SfChip>().Single());
+        TapDropDownButton(comboBox);
+
+        Assert.True(comboBox.IsDropDownOpen);
+        Assert.Equal(new object[] { fruits[0] }, comboBox.SelectedItems!.Cast<object>());
+        Assert.Single(comboBox.ChipGroup.ChipLayout.Children);
+    }
 }
