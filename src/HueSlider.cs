@@ -144,7 +144,6 @@ namespace Syncfusion.Maui.Inputs
             slider.TrackStyle.InactiveSize = colorPicker.SliderHeightRequest;
             hueTrack.WidthRequest = colorPicker.SliderWidthRequest - 10;
             hueTrack.HeightRequest = colorPicker.SliderHeightRequest;
-            UpdateHueTrack();
         }
 
         /// <summary>
