@@ -604,11 +604,11 @@ namespace Syncfusion.Maui.Inputs
             var moved = false;
             var isRTL = ((IColorPicker)this.colorPicker).IsRTL;
 
-            // Up and Down change the column, and Left and Right change the row. Right-to-left
-            // reverses the direction of the vertical keys.
+            // Left and Right change the column, and Up and Down change the row. Right-to-left
+            // reverses the direction of the horizontal keys.
             switch (args.Key)
             {
-                case KeyboardKey.Up:
+                case KeyboardKey.Left:
                     if ((isRTL && col < this.colorPicker.PaletteColumnCount - 1) || (!isRTL && col > 0))
                     {
                         col += isRTL ? 1 : -1;
@@ -617,7 +617,7 @@ namespace Syncfusion.Maui.Inputs
 
                     break;
 
-                case KeyboardKey.Down:
+                case KeyboardKey.Right:
                     if (col <= this.colorPicker.PaletteColumnCount - 1)
                     {
                         col += isRTL ? -1 : 1;
@@ -626,7 +626,7 @@ namespace Syncfusion.Maui.Inputs
 
                     break;
 
-                case KeyboardKey.Left:
+                case KeyboardKey.Up:
                     if (row > 0)
                     {
                         row--;
@@ -635,7 +635,7 @@ namespace Syncfusion.Maui.Inputs
 
                     break;
 
-                case KeyboardKey.Right:
+                case KeyboardKey.Down:
                     if (row < this.colorPicker.PaletteRowCount - 1)
                     {
                         row++;

@@ -98,10 +98,47 @@ namespace Syncfusion.Maui.Core
 
 namespace Syncfusion.Maui.Buttons
 {
-    /// <summary>A button whose content may come from a template.</summary>
-    public class SfButton : Button
+    /// <summary>A button whose content may come from a template: the view made from it is the
+    /// button's child, measured and arranged with it, in place of the text.</summary>
+    public class SfButton : Button, ICrossPlatformLayout
     {
-        public DataTemplate? Content { get; set; }
+        DataTemplate? content;
+        View? contentView;
+
+        public DataTemplate? Content
+        {
+            get => content;
+            set
+            {
+                if (contentView != null)
+                {
+                    RemoveLogicalChild(contentView);
+                }
+                content = value;
+                contentView = value?.CreateContent() as View;
+                if (contentView != null)
+                {
+                    AddLogicalChild(contentView);
+                }
+                InvalidateMeasure();
+            }
+        }
+
+        Size ICrossPlatformLayout.CrossPlatformMeasure(double widthConstraint, double heightConstraint)
+        {
+            if (contentView == null)
+            {
+                return new Size(Math.Max(Width, 0), Math.Max(Height, 0));
+            }
+            var size = ((IView)contentView).Measure(widthConstraint, heightConstraint);
+            return new Size(contentView.WidthRequest >= 0 ? contentView.WidthRequest : size.Width, contentView.HeightRequest >= 0 ? contentView.HeightRequest : size.Height);
+        }
+
+        Size ICrossPlatformLayout.CrossPlatformArrange(Rect bounds)
+        {
+            ((IView?)contentView)?.Arrange(bounds);
+            return bounds.Size;
+        }
 
         public Brush? ButtonRippleBackground { get; set; }
     }

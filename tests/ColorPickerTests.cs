@@ -50,10 +50,24 @@ public class ColorPickerTests
         Assert.Equal(new[] { Dark }, changed);
         Assert.Equal(new[] { Dark }, commanded);
 
-        StandIn.Key(palette, KeyboardKey.Down);
+        StandIn.Key(palette, KeyboardKey.Right);
         StandIn.Key(palette, KeyboardKey.Space);
         Assert.Equal(Colors.Red, picker.SelectedColor);
         Assert.Equal(new[] { Colors.Red, Dark }, RecentColors(picker));
+
+        StandIn.Key(palette, KeyboardKey.Down);
+        StandIn.Key(palette, KeyboardKey.Space);
+        Assert.Equal(Applied(Color.FromArgb("#3F51B5")), picker.SelectedColor);
+    }
+
+    [Fact]
+    public void SelectedColorTemplateWidensTheDisplay()
+    {
+        var picker = TestApp.Show(new SfColorPicker { SelectedColorTemplate = new DataTemplate(() => new Label { Text = "custom", WidthRequest = 60 }) });
+        Assert.Contains(((IVisualTreeElement)picker).GetVisualTreeDescendants(), v => v is Label { Text: "custom" });
+
+        StandIn.Layout((View)picker.Parent, 800, 1200);
+        Assert.Equal(60 + picker.DropDownWidth + 1, TestApp.Find<SfBorder>(picker).Width);
     }
 
     [Fact]
