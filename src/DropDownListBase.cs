@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Globalization;
 using System.Text;
@@ -44,7 +45,7 @@ namespace Syncfusion.Maui.Inputs
         /// <summary>
         /// Identifies the <see cref="SelectedItems"/> bindable property.
         /// </summary>
-        public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(IList), typeof(DropDownListBase), null, BindingMode.TwoWay, defaultValueCreator: bindable => new ObservableCollection<object>());
+        public static readonly BindableProperty SelectedItemsProperty = BindableProperty.Create(nameof(SelectedItems), typeof(IList), typeof(DropDownListBase), null, BindingMode.TwoWay, propertyChanged: (bindable, oldValue, newValue) => ((DropDownListBase)bindable).OnSelectedItemsChanged(oldValue, newValue), defaultValueCreator: bindable => new ObservableCollection<object>());
 
         /// <summary>
         /// Identifies the <see cref="Text"/> bindable property.
@@ -223,6 +224,7 @@ namespace Syncfusion.Maui.Inputs
             dropDownBorder = new SfBorder { Content = new Grid { ListView, noResultsFoundLabel } };
             popup = new SfPopup { ShowHeader = false, ShowFooter = false, ContentTemplate = new DataTemplate(() => dropDownBorder) };
             popup.Closed += Popup_Closed;
+            ((INotifyCollectionChanged)SelectedItems!).CollectionChanged += SelectedItems_CollectionChanged;
             UpdateDropDownAppearance();
             AddKeyboardListener(this);
         }
@@ -989,6 +991,26 @@ namespace Syncfusion.Maui.Inputs
             selectionChangedEventArgs.AddedItems = newValue != null ? new[] { newValue } : Array.Empty<object>();
             selectionChangedEventArgs.RemovedItems = oldValue != null ? new[] { oldValue } : Array.Empty<object>();
             SelectionChanged?.Invoke(this, selectionChangedEventArgs);
+        }
+
+        // The chips follow the selected items, whether a pick, a chip, the clear button or the
+        // app's code changed them.
+        private void OnSelectedItemsChanged(object? oldValue, object? newValue)
+        {
+            if (oldValue is INotifyCollectionChanged oldItems)
+            {
+                oldItems.CollectionChanged -= SelectedItems_CollectionChanged;
+            }
+            if (newValue is INotifyCollectionChanged newItems)
+            {
+                newItems.CollectionChanged += SelectedItems_CollectionChanged;
+            }
+            ChipGroupItemSourceChanged();
+        }
+
+        private void SelectedItems_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+        {
+            ChipGroupItemSourceChanged();
         }
 
         private static void OnTextChanged(BindableObject bindable, object oldValue, object newValue)

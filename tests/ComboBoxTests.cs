@@ -146,6 +146,28 @@ public class ComboBoxTests
         Assert.Equal(1, cleared);
     }
 
+    static List<string?> Chips(SfComboBox comboBox) =>
+        comboBox.ChipGroup!.ChipLayout.Children.Cast<SfChip>().Select(chip => chip.Text).ToList();
+
+    [Fact]
+    public void ChipsFollowTheSelectedItems()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox { SelectionMode = ComboBoxSelectionMode.Multiple }, fruits);
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[0]);
+        comboBox.SelectedItems!.Add(fruits[4]);
+        Assert.Equal(new[] { "Apple", "Crème brûlée" }, Chips(comboBox));
+
+        StandIn.Tap(comboBox, comboBox.ClearButtonBounds.Center);
+        Assert.Empty(Chips(comboBox));
+
+        comboBox.SelectedItems = new ObservableCollection<object> { fruits[1] };
+        comboBox.SelectedItems.Add(fruits[2]);
+        Assert.Equal(new[] { "Apricot", "Banana" }, Chips(comboBox));
+    }
+
     [Fact]
     public void DelimiterModeWritesThePicksInTheText()
     {
@@ -155,6 +177,7 @@ public class ComboBoxTests
         TapDropDownButton(comboBox);
         StandIn.TapItem(comboBox.ListView!, fruits[0]);
         StandIn.TapItem(comboBox.ListView!, fruits[2]);
+        StandIn.Run();
         Assert.Equal("Apple,Banana", comboBox.Text);
 
         StandIn.TapItem(comboBox.ListView!, fruits[0]);
