@@ -162,6 +162,7 @@ namespace Syncfusion.Maui.Inputs
 
         private readonly SfPopup popup;
         private readonly SfBorder dropDownBorder;
+        private readonly Grid textArea;
         private readonly Label noResultsFoundLabel;
         private readonly NoResultsFoundTouch noResultsFoundTouch;
         private bool isNoResultsFoundTextVisible;
@@ -209,7 +210,7 @@ namespace Syncfusion.Maui.Inputs
             InputView.Focused += (sender, e) => VisualStateManager.GoToState(this, "Focused");
             InputView.Unfocused += (sender, e) => VisualStateManager.GoToState(this, IsEnabled ? "Normal" : "Disabled");
             ChipGroup = new SfChipGroup { IsVisible = false };
-            var textArea = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) } };
+            textArea = new Grid { ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) } };
             textArea.Add(ChipGroup, 0, 0);
             textArea.Add(InputView, 1, 0);
             scrollView = new ScrollView { Orientation = ScrollOrientation.Horizontal, Content = textArea };
@@ -524,7 +525,18 @@ namespace Syncfusion.Maui.Inputs
             set { ChipGroup!.IsVisible = value; }
         }
         internal bool IsMultiSelectionText { get; set; }
-        internal bool IsWrapMode { get; set; }
+        internal bool IsWrapMode
+        {
+            get { return scrollView!.Orientation == ScrollOrientation.Vertical; }
+            set
+            {
+                // Wrapped chips go on to the next row within the control's width, beside the
+                // entry; otherwise they stay in one row that scrolls sideways.
+                scrollView!.Orientation = value ? ScrollOrientation.Vertical : ScrollOrientation.Horizontal;
+                textArea.ColumnDefinitions[0].Width = value ? GridLength.Star : GridLength.Auto;
+                textArea.ColumnDefinitions[1].Width = value ? GridLength.Auto : GridLength.Star;
+            }
+        }
         internal bool IsEnabledAutoSize { get; set; }
         internal bool IsTextChangedFromAppend { get; set; }
         internal bool IsTextChangedFromSelectedItem { get; set; }
@@ -1097,6 +1109,21 @@ namespace Syncfusion.Maui.Inputs
         private void Popup_Closed(object? sender, EventArgs e)
         {
             IsDropDownOpen = false;
+        }
+
+        /// <summary>
+        /// Wrapped chips make the control as tall as all their rows only with auto size; without
+        /// it the control keeps the height of one row of chips, and the rows scroll.
+        /// </summary>
+        protected override Size MeasureContent(double widthConstraint, double heightConstraint)
+        {
+            var size = base.MeasureContent(widthConstraint, heightConstraint);
+            if (IsWrapMode && !IsEnabledAutoSize)
+            {
+                var chipHeight = ChipGroup!.ChipLayout.Children.Select(chip => chip.DesiredSize.Height).DefaultIfEmpty(0).Max();
+                return new Size(size.Width, Math.Max(DropDownButtonHeight, chipHeight));
+            }
+            return size;
         }
 
         /// <summary>

@@ -12,10 +12,27 @@ namespace Syncfusion.Maui.Core.Chips
         public object? RemovedItem { get; }
     }
 
-    /// <summary>A chip: its text and a close button.</summary>
-    public class SfChip : Button
+    /// <summary>A chip: its text and a close button. Nothing renders here, so its size is what
+    /// its text would take at an average glyph width, with the padding and the close button.</summary>
+    public class SfChip : Button, ICrossPlatformLayout
     {
         public object? Item { get; internal set; }
+
+        Size ICrossPlatformLayout.CrossPlatformMeasure(double widthConstraint, double heightConstraint) =>
+            new Size(((Text?.Length ?? 0) * 8) + 40, 32);
+
+        Size ICrossPlatformLayout.CrossPlatformArrange(Rect bounds) => bounds.Size;
+    }
+
+    /// <summary>The chips' layout: they wrap within a bounded width and stay in one row where the
+    /// width is unbounded.</summary>
+    class ChipFlexLayout : FlexLayout
+    {
+        protected override Size MeasureOverride(double widthConstraint, double heightConstraint)
+        {
+            Wrap = double.IsInfinity(widthConstraint) ? Microsoft.Maui.Layouts.FlexWrap.NoWrap : Microsoft.Maui.Layouts.FlexWrap.Wrap;
+            return base.MeasureOverride(widthConstraint, heightConstraint);
+        }
     }
 
     public class SfChipGroup : ContentView
@@ -38,7 +55,7 @@ namespace Syncfusion.Maui.Core.Chips
             set => SetValue(DisplayMemberPathProperty, value);
         }
 
-        public Layout ChipLayout { get; } = new FlexLayout { Wrap = Microsoft.Maui.Layouts.FlexWrap.Wrap };
+        public Layout ChipLayout { get; } = new ChipFlexLayout();
 
         /// <summary>Raised when a chip's close button is tapped.</summary>
         public event EventHandler<SelectionChangedEventArgs>? ItemRemoved;

@@ -130,7 +130,7 @@ namespace Syncfusion.Maui.Core
 
         protected override Size MeasureContent(double widthConstraint, double heightConstraint)
         {
-            var content = base.MeasureContent(widthConstraint, heightConstraint);
+            var content = base.MeasureContent(Math.Max(widthConstraint - DropDownButtonWidth - 32, 0), heightConstraint);
             return new Size(content.Width + DropDownButtonWidth + 32, Math.Max(content.Height, DropDownButtonHeight));
         }
 

@@ -168,6 +168,34 @@ public class ComboBoxTests
         Assert.Equal(new[] { "Apricot", "Banana" }, Chips(comboBox));
     }
 
+    static SfComboBox SixLongPicks(ComboBoxTokensWrapMode wrapMode)
+    {
+        var fruits = new ObservableCollection<Fruit>(Enumerable.Range(1, 6).Select(n => new Fruit($"Long fruit name {n}")));
+        var comboBox = Show(new SfComboBox { SelectionMode = ComboBoxSelectionMode.Multiple, TokensWrapMode = wrapMode, EnableAutoSize = true }, fruits);
+        TapDropDownButton(comboBox);
+        foreach (var fruit in fruits)
+        {
+            StandIn.TapItem(comboBox.ListView!, fruit);
+        }
+        StandIn.Run();
+        StandIn.Layout((IView)comboBox.Parent.Parent, 300, 1200);
+        return comboBox;
+    }
+
+    [Fact]
+    public void WrappedChipsTakeRowsThatAutoSizeShows()
+    {
+        var wrapped = SixLongPicks(ComboBoxTokensWrapMode.Wrap);
+        var inOneRow = SixLongPicks(ComboBoxTokensWrapMode.None);
+
+        Assert.True(wrapped.ChipGroup!.ChipLayout.Children.Select(chip => chip.Frame.Y).Distinct().Count() > 1);
+        Assert.True(wrapped.Height > inOneRow.Height);
+
+        wrapped.EnableAutoSize = false;
+        StandIn.Layout((IView)wrapped.Parent.Parent, 300, 1200);
+        Assert.Equal(inOneRow.Height, wrapped.Height);
+    }
+
     [Fact]
     public void DelimiterModeWritesThePicksInTheText()
     {
