@@ -126,12 +126,12 @@ namespace Syncfusion.Maui.Buttons
 
         Size ICrossPlatformLayout.CrossPlatformMeasure(double widthConstraint, double heightConstraint)
         {
+            // Without content the button measures as the host's handler measures any view.
             if (contentView == null)
             {
-                return new Size(Math.Max(Width, 0), Math.Max(Height, 0));
+                return new Size(Math.Max(((IView)this).Width, 0), Math.Max(((IView)this).Height, 0));
             }
-            var size = ((IView)contentView).Measure(widthConstraint, heightConstraint);
-            return new Size(contentView.WidthRequest >= 0 ? contentView.WidthRequest : size.Width, contentView.HeightRequest >= 0 ? contentView.HeightRequest : size.Height);
+            return ((IView)contentView).Measure(widthConstraint, heightConstraint);
         }
 
         Size ICrossPlatformLayout.CrossPlatformArrange(Rect bounds)
