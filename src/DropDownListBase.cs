@@ -706,9 +706,10 @@ namespace Syncfusion.Maui.Inputs
             var path = string.IsNullOrEmpty(DisplayMemberPath) ? "." : DisplayMemberPath;
             ListView!.ItemTemplate = new DataTemplate(() =>
             {
-                var label = new Label { FontSize = DropDownItemFontSize, Padding = new Thickness(16, 12) };
+                var label = new Label { Padding = new Thickness(16, 12) };
                 label.SetBinding(Label.FormattedTextProperty, new Binding(path, converter: highlightConverter));
                 label.SetBinding(Label.TextColorProperty, new Binding(".", converter: textColorConverter, converterParameter: this));
+                label.SetBinding(Label.FontSizeProperty, new Binding(".", converter: textColorConverter, converterParameter: this));
                 return label;
             });
         }
@@ -1243,6 +1244,7 @@ namespace Syncfusion.Maui.Inputs
             dropDownBorder.Background = DropDownBackground;
             dropDownBorder.Stroke = DropDownStroke;
             dropDownBorder.StrokeThickness = DropDownStrokeThickness;
+            ListView!.SelectionBackground = SelectedDropDownItemBackground;
             UpdateDropDownListViewItemTemplate();
         }
 

@@ -52,7 +52,9 @@ namespace Syncfusion.Maui.ListView
 
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(SfListView), null, propertyChanged: (bindable, oldValue, newValue) => ((SfListView)bindable).UpdateRows());
 
-        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfListView), null, BindingMode.TwoWay);
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(SfListView), null, BindingMode.TwoWay, propertyChanged: (bindable, oldValue, newValue) => ((SfListView)bindable).UpdateSelection());
+
+        public static readonly BindableProperty SelectionBackgroundProperty = BindableProperty.Create(nameof(SelectionBackground), typeof(Brush), typeof(SfListView), null, propertyChanged: (bindable, oldValue, newValue) => ((SfListView)bindable).UpdateSelection());
 
         public static readonly BindableProperty LoadMoreOptionProperty = BindableProperty.Create(nameof(LoadMoreOption), typeof(LoadMoreOption), typeof(SfListView), LoadMoreOption.None, propertyChanged: (bindable, oldValue, newValue) => ((SfListView)bindable).UpdateRows());
 
@@ -85,7 +87,24 @@ namespace Syncfusion.Maui.ListView
             set => SetValue(SelectedItemProperty, value);
         }
 
-        public ObservableCollection<object>? SelectedItems { get; set; } = new();
+        public ObservableCollection<object>? SelectedItems
+        {
+            get => selectedItems;
+            set
+            {
+                selectedItems = value;
+                UpdateSelection();
+            }
+        }
+
+        ObservableCollection<object>? selectedItems = new();
+
+        /// <summary>The background of the selected rows.</summary>
+        public Brush? SelectionBackground
+        {
+            get => (Brush?)GetValue(SelectionBackgroundProperty);
+            set => SetValue(SelectionBackgroundProperty, value);
+        }
 
         public SelectionMode SelectionMode { get; set; } = SelectionMode.Single;
 
@@ -135,6 +154,26 @@ namespace Syncfusion.Maui.ListView
             if (LoadMoreOption != LoadMoreOption.None && LoadMoreTemplate?.CreateContent() is View loadMore)
             {
                 Rows.Children.Add(loadMore);
+            }
+            UpdateSelection();
+        }
+
+        // The rows of the selected items, SelectedItem in single selection and SelectedItems in
+        // multiple, take the selection background; the others lose it.
+        void UpdateSelection()
+        {
+            foreach (var row in Rows.Children.OfType<View>())
+            {
+                var item = row.BindingContext;
+                var isSelected = item != null && (SelectionMode == SelectionMode.Multiple ? SelectedItems?.Contains(item) == true : SelectionMode == SelectionMode.Single && Equals(SelectedItem, item));
+                if (isSelected)
+                {
+                    row.Background = SelectionBackground;
+                }
+                else
+                {
+                    row.ClearValue(BackgroundProperty);
+                }
             }
         }
 

@@ -279,6 +279,31 @@ public class ComboBoxTests
     }
 
     [Fact]
+    public void SelectedRowTakesTheSelectionBackgroundAndFontSize()
+    {
+        var fruits = Fruits();
+        var comboBox = Show(new SfComboBox
+        {
+            SelectedDropDownItemBackground = new SolidColorBrush(Colors.Yellow),
+            SelectedDropDownItemTextStyle = new DropDownTextStyle { TextColor = Colors.Red, FontSize = 20 },
+        }, fruits);
+        Label Row(Fruit fruit) => TestApp.Find<Label>(comboBox.ListView!, label => Equals(label.BindingContext, fruit));
+        bool IsYellow(Label row) => (row.Background as SolidColorBrush)?.Color == Colors.Yellow;
+
+        TapDropDownButton(comboBox);
+        StandIn.TapItem(comboBox.ListView!, fruits[1]);
+        TapDropDownButton(comboBox);
+        Assert.True(IsYellow(Row(fruits[1])));
+        Assert.Equal(20, Row(fruits[1]).FontSize);
+        Assert.False(IsYellow(Row(fruits[0])));
+        Assert.Equal(14, Row(fruits[0]).FontSize);
+
+        StandIn.Key(comboBox, KeyboardKey.Down);
+        Assert.True(IsYellow(Row(fruits[2])));
+        Assert.False(IsYellow(Row(fruits[1])));
+    }
+
+    [Fact]
     public void SearchPrefersTheWholeTextOverAPrefix()
     {
         var comboBox = new SfComboBox { DisplayMemberPath = nameof(Fruit.Name) };

@@ -6,8 +6,8 @@ using Microsoft.Maui.Graphics;
 namespace Syncfusion.Maui.Inputs.DropDownControls
 {
     /// <summary>
-    /// Chooses the text colour of a drop-down item from whether it is selected; the converter
-    /// parameter must be the drop-down.
+    /// Chooses the text colour of a drop-down item, or its font size when bound to a font size,
+    /// from whether it is selected; the converter parameter must be the drop-down.
     /// </summary>
     internal class SelectedItemTextColorConverter : IValueConverter
     {
@@ -15,6 +15,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
         {
             if(parameter is DropDownListBase dropDown)
             {
+                var isFontSize = targetType == typeof(double);
                 // In multi-selection an item is selected when it equals any entry in
                 // SelectedItems; otherwise it is compared with SelectedItem.
                 if(dropDown.IsMultiSelection && dropDown.SelectedItems is IList selectedItems && value != null)
@@ -23,13 +24,17 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                     {
                         if (item != null && item.Equals(value))
                         {
-                            return dropDown.SelectedDropDownItemTextStyle.TextColor;
+                            return isFontSize ? dropDown.SelectedDropDownItemTextStyle.FontSize : dropDown.SelectedDropDownItemTextStyle.TextColor;
                         }
                     }
                 }
                 else if (dropDown.SelectedItem != null && dropDown.SelectedItem.Equals(value))
                 {
-                    return dropDown.SelectedDropDownItemTextStyle.TextColor;
+                    return isFontSize ? dropDown.SelectedDropDownItemTextStyle.FontSize : dropDown.SelectedDropDownItemTextStyle.TextColor;
+                }
+                if (isFontSize)
+                {
+                    return dropDown.DropDownItemFontSize;
                 }
                 if (dropDown.DropDownItemTextColor != null)
                 {
