@@ -25,6 +25,9 @@ namespace Host
         {
             Popups.Clear();
             dispatcher.Clear();
+            // Awaited delays complete on pool threads: enough of them from the start keeps those
+            // delays on time while the test runner holds others.
+            ThreadPool.SetMinThreads(16, 16);
             DispatcherProvider.SetCurrent(new DispatcherProviderStandIn());
             SynchronizationContext.SetSynchronizationContext(dispatcher);
         }
