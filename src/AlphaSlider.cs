@@ -156,10 +156,10 @@ namespace Syncfusion.Maui.Inputs
             int rows = 3;
             double boxHeight = colorPicker.SliderHeightRequest / rows;
 
-            // Each column is 10 units of grid width but only 5 wide, so cells sit edge to edge and
-            // fill half the grid. A 200-wide slider gives a 190-wide grid, 19 columns of 5,
-            // covering 0 to 95. A width under 10 gives zero columns and no pattern.
-            int colCount = (int)(transparencyGrid.WidthRequest / 10.0);
+            // Each column is 5 wide and the cells sit edge to edge across the whole grid. A
+            // 200-wide slider gives a 190-wide grid, 38 columns of 5, covering 0 to 190. A width
+            // under 5 gives zero columns and no pattern.
+            int colCount = (int)(transparencyGrid.WidthRequest / 5.0);
             for (int i = 0; i < colCount; i++)
             {
                 for (int j = 0; j < rows; j++)

@@ -274,9 +274,9 @@ namespace Syncfusion.Maui.Inputs
 
             // Falls back to a fixed dark color when the picker's text brush is not a
             // SolidColorBrush, because only a solid brush has a single Color.
-            label.SetBinding(Label.TextColorProperty, BindingHelper.CreateBinding<Brush, Microsoft.Maui.Graphics.Color>(nameof(colorPicker.SpectrumInputViewTextColor),
-                brush => (brush as SolidColorBrush)?.Color ?? Microsoft.Maui.Graphics.Color.FromArgb("#1C1B1F"),
-                source: colorPicker.SpectrumInputViewTextColor));
+            label.SetBinding(Label.TextColorProperty, BindingHelper.CreateBinding<SfColorPicker, Microsoft.Maui.Graphics.Color>(nameof(colorPicker.SpectrumInputViewTextColor),
+                picker => (picker.SpectrumInputViewTextColor as SolidColorBrush)?.Color ?? Microsoft.Maui.Graphics.Color.FromArgb("#1C1B1F"),
+                source: colorPicker));
             return label;
         }
 
@@ -468,12 +468,20 @@ namespace Syncfusion.Maui.Inputs
 
         /// <summary>
         /// Refreshes only the alpha field from the current color. The other fields keep their
-        /// values.
+        /// values, and the isUpdating flag keeps the change event from writing the color back.
         /// </summary>
         internal void UpdateAlphaInputValue()
         {
             var rgba = ColorConverter.ColorToRgba(colorPicker.InternalSelectedColor);
-            aInput.Value = rgba.A;
+            isUpdating = true;
+            try
+            {
+                aInput.Value = rgba.A;
+            }
+            finally
+            {
+                isUpdating = false;
+            }
         }
 
         /// <summary>

@@ -144,8 +144,10 @@ namespace Syncfusion.Maui.Inputs
         {
             this.colorRects.Clear();
             this.colorMap.Clear();
+            this.semanticsNodes = null;
 
-            var colors = this.colorPicker.PaletteColors;
+            // A null PaletteColors, for example before a binding sets it, gives no cells.
+            var colors = this.colorPicker.PaletteColors ?? new System.Collections.ObjectModel.ObservableCollection<Microsoft.Maui.Graphics.Color>();
             var count = colors.Count;
             var verticalOffset = 12f;
 
@@ -263,8 +265,8 @@ namespace Syncfusion.Maui.Inputs
 
         protected override List<SemanticsNode> GetSemanticsNodesCore(double width, double height)
         {
-            // The node list is built once, from the cells present at that time, and returned
-            // unchanged on later calls.
+            // The node list is built from the cells present at that time, and returned unchanged
+            // on later calls until the cells are rebuilt.
             if (this.semanticsNodes != null)
             {
                 return this.semanticsNodes;
@@ -276,12 +278,12 @@ namespace Syncfusion.Maui.Inputs
             {
                 var key = cell.Key;
                 var rect = cell.Value;
-                _ = this.colorMap[key];
+                var color = this.colorMap[key];
                 var semanticsNode = new SemanticsNode
                 {
                     Id = this.colorRects.Keys.ToList().IndexOf(cell.Key),
                     Bounds = rect,
-                    Text = $"Color at (Row: {key.Row}, Col: {key.Column}) is {this.colorPicker.PaletteColors[key.Column]}",
+                    Text = $"Color at (Row: {key.Row}, Col: {key.Column}) is {color}",
                     IsTouchEnabled = true,
                     OnClick = this.OnSemanticsNodeClick,
                 };
@@ -528,11 +530,8 @@ namespace Syncfusion.Maui.Inputs
             var x = (float)e.TapPoint.X;
             var y = (float)e.TapPoint.Y;
 
-            // The tap point is mirrored before hit testing against the cell rectangles.
-            if (this.colorPicker.IsRTL)
-            {
-                x = (float)this.Width - x;
-            }
+            // The cell rectangles are already mirrored in right-to-left layouts, so the tap point
+            // is hit tested as it is.
 
             foreach (var cell in this.colorRects)
             {
@@ -679,10 +678,6 @@ namespace Syncfusion.Maui.Inputs
                 case PointerActions.Moved:
                     float x = (float)e.TouchPoint.X;
                     float y = (float)e.TouchPoint.Y;
-                    if (this.colorPicker.IsRTL)
-                    {
-                        x = (float)this.Width - x;
-                    }
 
                     (int Row, int Column)? foundCell = null;
                     foreach (var cell in this.colorRects)

@@ -782,6 +782,10 @@ namespace Syncfusion.Maui.Inputs
                 else
                 {
                     mainVerticalStackLayout.WidthRequest = spectrumWidth;
+                    if (popup is not null)
+                    {
+                        popup.WidthRequest = spectrumWidth;
+                    }
                 }
             }
         }
@@ -1047,7 +1051,7 @@ namespace Syncfusion.Maui.Inputs
                 // Update the displayed text if a SfBorder is used
                 if (Content is SfBorder ba && ba.Content is SfGrid ga)
                 {
-                    foreach (var child in ga.Children)
+                    foreach (var child in ga.GetVisualTreeDescendants())
                     {
                         if (child is SfLabel label)
                         {
@@ -1580,6 +1584,7 @@ namespace Syncfusion.Maui.Inputs
                     popup.Closed -= Popup_Closed;
                     popup.ContentTemplate = null;
                     popup = null;
+                    isPopupInitialized = false;
                 }
                 if (applyButton != null)
                 {

@@ -498,7 +498,7 @@ namespace Syncfusion.Maui.Inputs
             else if (status == GestureStatus.Completed)
             {
                 isDragging = false;
-                colorPicker.isDragging = true;
+                colorPicker.isDragging = false;
                 ApplyZoom(false);
                 // When action buttons are shown, the final point of the drag is not reapplied on
                 // release; the colour from the last move stays as the preview.
@@ -510,7 +510,7 @@ namespace Syncfusion.Maui.Inputs
             else if (status == GestureStatus.Canceled)
             {
                 isDragging = false;
-                colorPicker.isDragging = true;
+                colorPicker.isDragging = false;
                 ApplyZoom(false);
                 if (!colorPicker.IsActionButtonsVisible)
                 {

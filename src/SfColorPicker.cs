@@ -2376,8 +2376,10 @@ namespace Syncfusion.Maui.Inputs
                 {
                     // Set the flag before assigning, because the assignment re-enters this handler
                     // at once. If the order were swapped, the revert would raise ColorChanging
-                    // again and could loop.
-                    colorPicker.isHandlingColorChange = true;
+                    // again and could loop. A pending color equal to SelectedColor needs no
+                    // revert: the assignment changes nothing and does not re-enter, so the flag
+                    // stays clear.
+                    colorPicker.isHandlingColorChange = !Equals(colorPicker.SelectedColor, newValue);
                     // A cancelled change falls back to the last applied color, SelectedColor, not
                     // to oldValue.
                     colorPicker.InternalSelectedColor = colorPicker.SelectedColor;
@@ -2675,42 +2677,41 @@ namespace Syncfusion.Maui.Inputs
         /// </summary>
         protected override void OnHandlerChanged()
         {
-            // With a null Handler, the control is being torn down. The child view is released, and
-            // the palette listener is removed so the collection no longer refers to this control.
+            // With a null Handler, the control is disconnected, for example when its page is left.
+            // The palette listener is removed so the collection no longer refers to this control.
+            // The child view stays, and rebuilds its content when a handler is attached again.
             base.OnHandlerChanged();
             if (this.Handler == null && this.colorPickerView != null)
             {
-                this.Remove(this.colorPickerView);
-                this.colorPickerView = null;
                 DetachPaletteCollectionListener(PaletteColors);
-
-                // When the parent is a Layout, the control also removes itself from that layout's
-                // children.
-                if (this.Parent is Layout parent)
-                {
-                    parent.Children.Remove(this);
-                }
-
             }
             else
             {
                 // This branch runs on every handler change where the teardown branch does not,
-                // including when the handler is first set. Each run adds the palette listener.
+                // including when the handler is first set. Each run adds the palette listener
+                // once, as it removes any earlier subscription first.
                 AttachPaletteCollectionListener(PaletteColors);
             }
         }
         private void AttachPaletteCollectionListener(ObservableCollection<Color> collection)
         {
-            // PaletteColors always holds a collection by default, through its default value
-            // creator. If it is set to null, this line throws.
-            collection.CollectionChanged += OnPaletteCollectionChanged;
+            // PaletteColors holds a collection by default, through its default value creator.
+            // When it is set to null, there is nothing to listen to.
+            if (collection != null)
+            {
+                collection.CollectionChanged -= OnPaletteCollectionChanged;
+                collection.CollectionChanged += OnPaletteCollectionChanged;
+            }
         }
 
         private void DetachPaletteCollectionListener(ObservableCollection<Color> collection)
         {
             // Removes only this control's handler. Other subscribers to the same collection keep
             // theirs.
-            collection.CollectionChanged -= OnPaletteCollectionChanged;
+            if (collection != null)
+            {
+                collection.CollectionChanged -= OnPaletteCollectionChanged;
+            }
         }
         #endregion
     }

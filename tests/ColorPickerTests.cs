@@ -2,6 +2,7 @@ using Host;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Core;
 using Syncfusion.Maui.Core.Internals;
+using Syncfusion.Maui.Graphics.Internals;
 using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.Popup;
 using Syncfusion.Maui.Sliders;
@@ -61,6 +62,46 @@ public class ColorPickerTests
     }
 
     [Fact]
+    public void RightToLeftPaletteSelectsTheCellUnderTheTap()
+    {
+        var picker = TestApp.Show(new SfColorPicker { IsInline = true, ColorMode = ColorPickerMode.Palette, PaletteColumnCount = 3, FlowDirection = FlowDirection.RightToLeft });
+
+        // The first colour is drawn in the rightmost column.
+        TapCell(picker, 0, 2);
+
+        Assert.Equal(Dark, picker.SelectedColor);
+    }
+
+    [Fact]
+    public void PaletteBoundAfterTheHandlerShowsItsColours()
+    {
+        var picker = TestApp.Show(new SfColorPicker { IsInline = true, ColorMode = ColorPickerMode.Palette, PaletteColors = null! });
+
+        picker.PaletteColors = new System.Collections.ObjectModel.ObservableCollection<Color> { Colors.Teal };
+        TapCell(picker, 0, 0);
+
+        Assert.Equal(Applied(Colors.Teal), picker.SelectedColor);
+    }
+
+    [Fact]
+    public void ScreenReaderNodesFollowTheCells()
+    {
+        var picker = TestApp.Show(new SfColorPicker { IsInline = true, ColorMode = ColorPickerMode.Palette, PaletteCellShape = PaletteCellShape.Circle, PaletteColumnCount = 3 });
+        var palette = TestApp.Find<ColorPaletteView>(picker);
+        palette.InvalidateSemantics();
+        Assert.EndsWith($"(Row: 1, Col: 0) is {picker.PaletteColors[3]}", palette.SemanticsNodes![3].Text);
+
+        picker.PaletteColumnCount = 4;
+        StandIn.Layout((View)picker.Parent, 800, 1200);
+        palette.InvalidateSemantics();
+        SemanticsNode node = palette.SemanticsNodes![4];
+        Assert.EndsWith($"(Row: 1, Col: 0) is {picker.PaletteColors[4]}", node.Text);
+        node.OnClick!(node);
+
+        Assert.Equal(Applied(picker.PaletteColors[4]), picker.SelectedColor);
+    }
+
+    [Fact]
     public void SelectedColorTemplateWidensTheDisplay()
     {
         var picker = TestApp.Show(new SfColorPicker { SelectedColorTemplate = new DataTemplate(() => new Label { Text = "custom", WidthRequest = 60 }) });
@@ -116,6 +157,27 @@ public class ColorPickerTests
 
         Assert.Equal(new[] { "#80FF80", "128", "255", "128", "128", "120", "50", "100" }, Fields(picker));
         Assert.Equal(Color.FromRgba(128, 255, 128, 128), picker.InternalSelectedColor);
+    }
+
+    [Fact]
+    public void SpectrumGestureEndsTheDragAndKeepsItsColourThroughAnAlphaChange()
+    {
+        var picker = TestApp.Show(new SfColorPicker { IsInline = true });
+        var spectrum = TestApp.Find<ColorSpectrumView>(picker);
+        var grid = TestApp.Find<SfGrid>(spectrum);
+        var origin = Origin(grid, spectrum);
+        var top = new Point(origin.X + (grid.Width / 2), origin.Y);
+
+        StandIn.Touch(spectrum, PointerActions.Pressed, top);
+        TestApp.Find<SfSlider>(TestApp.Find<AlphaSlider>(picker)).Value = 128;
+        StandIn.Run();
+        Assert.Equal("#80FF8080", picker.InternalSelectedColor.ToArgbHex(true));
+
+        StandIn.Touch(spectrum, PointerActions.Released, top);
+        Assert.False(picker.isDragging);
+        StandIn.Touch(spectrum, PointerActions.Pressed, top);
+        StandIn.Touch(spectrum, PointerActions.Cancelled, top);
+        Assert.False(picker.isDragging);
     }
 
     static Point Origin(VisualElement element, Element ancestor)
@@ -189,6 +251,27 @@ public class ColorPickerTests
 
         ((IButton)TestApp.Find<SfButton>(picker)).Clicked();
         Assert.Equal(new[] { Dark }, selected);
+
+        picker.ColorMode = ColorPickerMode.Spectrum;
+        picker.IsOpen = true;
+        Assert.Equal(350, Popup.WidthRequest);
+    }
+
+    [Fact]
+    public void PopupPickerComesBackWithItsPage()
+    {
+        var picker = TestApp.Show(new SfColorPicker());
+        StandIn.Run(1000);
+        var layout = (Layout)picker.Parent;
+        var page = (Page)layout.Parent;
+
+        ((IView)page).DisconnectHandlers();
+        StandIn.Attach(page);
+        StandIn.Run(1000);
+        picker.IsOpen = true;
+
+        Assert.Contains(picker, layout.Children);
+        Assert.True(Popup.IsOpen);
     }
 
     [Fact]
@@ -264,5 +347,8 @@ public class ColorPickerTests
         Assert.Equal(Colors.Green, picker.ApplyButtonLabelStyle.TextColor);
         Assert.Equal(Colors.Gray, picker.AlphaSliderTrackBackground);
         Assert.Equal("Apply", ByAutomationId<SfButton>(picker, "ApplyColorSelectionButton").Text);
+
+        Application.Current!.Resources["SfColorPickerSpectrumInputViewTextColor"] = new SolidColorBrush(Colors.Green);
+        Assert.Equal(Colors.Green, TestApp.Find<SfLabel>(TestApp.Find<ColorInputView>(picker), label => label.Text == "H").TextColor);
     }
 }
