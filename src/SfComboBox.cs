@@ -1946,6 +1946,7 @@ namespace Syncfusion.Maui.Inputs
                 {
                     this.ListView.SelectionMode = Syncfusion.Maui.ListView.SelectionMode.Single;
                 }
+                var wasMultiSelection = IsMultiSelection;
                 IsMultiSelection = false;
                 IsMultiSelectionToken = false;
 
@@ -1955,9 +1956,10 @@ namespace Syncfusion.Maui.Inputs
                     SelectedItems?.Clear();
                 }
 
-                // Single mode clears the multi-selection state and the text, so that no delimiter
-                // or chip text stays behind.
-                if (InputView != null)
+                // Leaving multiple selection clears its state and the text, so that no delimiter
+                // or chip text stays behind. A change that keeps single mode keeps the text and
+                // the selected item.
+                if (InputView != null && wasMultiSelection)
                     InputView.Text = string.Empty;
             }
         }

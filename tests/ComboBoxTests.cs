@@ -1,8 +1,10 @@
 using System.Collections.ObjectModel;
+using System.Globalization;
 using Host;
 using Syncfusion.Maui.Core.Chips;
 using Syncfusion.Maui.Core.Internals;
 using Syncfusion.Maui.Inputs;
+using Syncfusion.Maui.Inputs.DropDownControls;
 using Syncfusion.Maui.ListView;
 
 public class ComboBoxTests
@@ -52,6 +54,12 @@ public class ComboBoxTests
         Assert.Equal("Apricot", comboBox.Text);
 
         comboBox.SelectedIndex = 2;
+        Assert.Equal(fruits[2], comboBox.SelectedItem);
+        Assert.Equal("Banana", comboBox.Text);
+
+        comboBox.EnableAutoSize = true;
+        comboBox.TokensWrapMode = ComboBoxTokensWrapMode.Wrap;
+        StandIn.Run();
         Assert.Equal(fruits[2], comboBox.SelectedItem);
         Assert.Equal("Banana", comboBox.Text);
 
@@ -301,6 +309,19 @@ public class ComboBoxTests
         StandIn.Key(comboBox, KeyboardKey.Down);
         Assert.True(IsYellow(Row(fruits[2])));
         Assert.False(IsYellow(Row(fruits[1])));
+    }
+
+    [Theory]
+    [InlineData("red,gr", 6, "Gr")]
+    [InlineData("red,gr", 0, "")]
+    [InlineData(",gr", 1, "")]
+    public void DelimitedHighlightMatchesTheSegmentBeforeTheCaret(string typed, int caret, string highlighted)
+    {
+        var converter = new HighlightTextConverter { SearchText = typed, SelectionStart = caret, IsAutocomplete = true, IsMultiSelectionDelimiter = true, DelimeterText = ",", HighlightedTextColor = Colors.Red, DropDownItemTextColor = Colors.Black };
+
+        var text = (FormattedString)converter.Convert("Green", typeof(FormattedString), null!, CultureInfo.InvariantCulture);
+
+        Assert.Equal(highlighted, string.Concat(text.Spans.Where(span => span.TextColor == Colors.Red).Select(span => span.Text)));
     }
 
     [Fact]

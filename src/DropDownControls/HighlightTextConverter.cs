@@ -55,14 +55,14 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                 {
                     // Only the text before the caret counts, so with "apple" typed and the caret
                     // at 3 the prefix is "app".
-                    if (SearchText?.Length > SelectionStart)
+                    if (SearchText?.Length >= SelectionStart)
                     {
                         searchText = SearchText.Substring(0,SelectionStart).ToLower();
                         // With a delimiter, only the last segment is matched; "red,gr" with
-                        // delimiter "," gives "gr".
+                        // delimiter "," gives "gr", and "red," gives an empty segment.
                         if(IsAutocomplete && IsMultiSelectionDelimiter && DelimeterText!=null)
                         {
-                            var splitText = searchText.Split(new string[] { DelimeterText }, StringSplitOptions.RemoveEmptyEntries);
+                            var splitText = searchText.Split(new string[] { DelimeterText }, StringSplitOptions.None);
                             searchText = splitText[splitText.Length - 1].ToLower();
                         }
                     }
@@ -104,9 +104,9 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                       formattedText.Spans.Add(new Span { Text = startText, TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
                       formattedText.Spans.Add(new Span { Text = matchingText, TextColor = this.HighlightedTextColor, FontAttributes = HighlightedTextFontAttributes, FontFamily = FontFamily });
                       formattedText.Spans.Add(new Span { Text = endText, TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily});
-                      // Comparison is by value, so a line equal to the last one gets no trailing
-                      // space even if it comes earlier.
-                      if (line != lines.Last())
+                      // Comparison is by reference, so only the last line itself gets no
+                      // trailing space, even when an earlier line has the same text.
+                      if (!ReferenceEquals(line, lines.Last()))
                       {
                         formattedText.Spans.Add(new Span { Text = " ", TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
                       }
@@ -114,7 +114,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                     else
                     {
                       formattedText.Spans.Add(new Span { Text = line, TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
-                      if (line != lines.Last())
+                      if (!ReferenceEquals(line, lines.Last()))
                       {
                         formattedText.Spans.Add(new Span { Text = " ", TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
                       }
@@ -159,7 +159,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                         // Any text after the last match is added as one plain span.
                         string remainingText = line.Length >= start ? (line.Substring(start)) : line.Substring(line.Length);
                         formattedText.Spans.Add(new Span { Text = remainingText, TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
-                        if (line != lines.Last())
+                        if (!ReferenceEquals(line, lines.Last()))
                         {
                             formattedText.Spans.Add(new Span { Text = " ", TextColor = DropDownItemTextColor, FontAttributes = DropDownItemFontAttributes, FontFamily = FontFamily });
                         }
