@@ -164,7 +164,7 @@ namespace Syncfusion.Maui.Inputs
             {
                 for (int j = 0; j < rows; j++)
                 {
-                    var checkrBox = new SfBoxView()
+                    var checkerBox = new SfBoxView()
                     {
                         WidthRequest = 5,
                         HeightRequest = boxHeight,
@@ -176,10 +176,10 @@ namespace Syncfusion.Maui.Inputs
 
                     // Cells are placed by translation, not by grid rows or columns, so all of them
                     // share the grid's single cell and stack from the top-left corner.
-                    checkrBox.TranslationX = i * 5;
-                    checkrBox.TranslationY = j * boxHeight;
+                    checkerBox.TranslationX = i * 5;
+                    checkerBox.TranslationY = j * boxHeight;
 
-                    transparencyGrid.Children.Add(checkrBox);
+                    transparencyGrid.Children.Add(checkerBox);
                 }
             }
         }
@@ -418,7 +418,7 @@ namespace Syncfusion.Maui.Inputs
                         VerticalOptions = LayoutOptions.Start
                     };
 
-                    box.TranslationX = i * 5;
+                    box.TranslationX = i * boxSize;
                     box.TranslationY = j * rowHeight;
 
                     grid.Children.Add(box);

@@ -10,7 +10,7 @@ using Colors = Microsoft.Maui.Graphics.Colors;
 namespace Syncfusion.Maui.Inputs
 {
     /// <summary>
-    /// Represents the COlorPickerView.
+    /// Represents the ColorPickerView.
     /// 
     /// </summary>
     /// <exclude/>
@@ -429,7 +429,7 @@ namespace Syncfusion.Maui.Inputs
                 {
                     if ((x + y) % 2 == 0)
                     {
-                        var trans = new SfBoxView()
+                        var checkerCell = new SfBoxView()
                         {
                             WidthRequest = gridSize,
                             HeightRequest = gridSize,
@@ -441,7 +441,7 @@ namespace Syncfusion.Maui.Inputs
                         };
                         // Cells are inserted at index 0 so they draw under the color overlay. This
                         // lets a transparent color show the checker pattern through it.
-                        colorButtonPreviewGrid.Children.Insert(0, trans);
+                        colorButtonPreviewGrid.Children.Insert(0, checkerCell);
                     }
                 }
             }
@@ -1049,9 +1049,9 @@ namespace Syncfusion.Maui.Inputs
                     CloseColorPicker();
                 }
                 // Update the displayed text if a SfBorder is used
-                if (Content is SfBorder ba && ba.Content is SfGrid ga)
+                if (Content is SfBorder border && border.Content is SfGrid grid)
                 {
-                    foreach (var child in ga.GetVisualTreeDescendants())
+                    foreach (var child in grid.GetVisualTreeDescendants())
                     {
                         if (child is SfLabel label)
                         {

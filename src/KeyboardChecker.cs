@@ -24,21 +24,21 @@ namespace Syncfusion.Maui.Inputs
 		/// <summary>
 		/// Gets the name of the current input method (keyboard) in use on the device.
 		/// </summary>
-		/// <param name="e">The Android <see cref="Context"/> used to access system services.</param>
+		/// <param name="context">The Android <see cref="Context"/> used to access system services.</param>
 		/// <returns>
 		/// A string representing the current keyboard type:
 		/// "Samsung Keyboard", "Gboard", "Other Keyboard", or "Unknown Keyboard".
 		/// </returns>
-		public static string GetCurrentKeyboard(Context e)
+		public static string GetCurrentKeyboard(Context context)
 		{
-			var inputMethodManager = e.GetSystemService(Context.InputMethodService) as InputMethodManager;
+			var inputMethodManager = context.GetSystemService(Context.InputMethodService) as InputMethodManager;
 			if (inputMethodManager == null)
 				return "Unknown Keyboard";
 
 			// The default input method setting holds an input method ID, not a package name, so it
 			// is matched against each installed method's Id below rather than compared to the
 			// package lists directly.
-			string currentInputMethodId = Settings.Secure.GetString(e.ContentResolver, Settings.Secure.DefaultInputMethod);
+			string currentInputMethodId = Settings.Secure.GetString(context.ContentResolver, Settings.Secure.DefaultInputMethod);
 			if (string.IsNullOrEmpty(currentInputMethodId))
 				return "Unknown Keyboard";
 

@@ -1480,8 +1480,8 @@ namespace Syncfusion.Maui.Inputs
                 // filter, so the filter does not see the whole delimited text.
                 if (MaximumSuggestion > 0 && IsMultiSelectionDelimiter && searchText != string.Empty)
                 {
-                    var index = char.ToString(searchText[0]);
-                    itemFilterInfo = new ComboBoxFilterInfo { Text = index };
+                    var firstCharacter = char.ToString(searchText[0]);
+                    itemFilterInfo = new ComboBoxFilterInfo { Text = firstCharacter };
                 }
 
                 // A ComboBoxFilterBehavior is used when none is set; its result is always
