@@ -412,8 +412,6 @@ namespace Syncfusion.Maui.Inputs
                 _ => 255
             };
 
-            var horizontalTextAlignment = TextAlignment.Start; 
-
             // Minimum 0 and the byte-range maximum let the handlers cast Value to byte directly.
             // The "N0" format shows whole numbers only.
             return new SfNumericEntry
@@ -422,7 +420,7 @@ namespace Syncfusion.Maui.Inputs
                 Minimum = 0,
                 Maximum = maxValue,
                 VerticalTextAlignment = TextAlignment.Start,
-                HorizontalTextAlignment = horizontalTextAlignment, 
+                HorizontalTextAlignment = TextAlignment.Start,
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center,
                 CustomFormat = "N0",
@@ -496,7 +494,6 @@ namespace Syncfusion.Maui.Inputs
             isUpdating = true;
             try
             {
-                var _ = colorPicker.InternalSelectedColor;
                 var rgba = ColorConverter.ColorToRgba(colorPicker.InternalSelectedColor);
                 // While the user is typing in the hex field, its text is left alone so the caret
                 // and partial input are not overwritten. During a drag the text is forced to

@@ -662,8 +662,7 @@ namespace Syncfusion.Maui.Inputs
             var gradientStopCollection = new GradientStopCollection();
             gradientStopCollection.Add(new GradientStop(Colors.LightBlue, 0f));
             gradientStopCollection.Add(new GradientStop(Colors.Blue, 1f));
-            var gradientBrush = new LinearGradientBrush(gradientStopCollection, new Point(0, 0), new Point(1, 1));
-            return gradientBrush;
+            return new LinearGradientBrush(gradientStopCollection, new Point(0, 0), new Point(1, 1));
         });
 
         /// <summary>

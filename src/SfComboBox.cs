@@ -1434,7 +1434,7 @@ namespace Syncfusion.Maui.Inputs
         internal override void UpdateDropDownListViewItemTemplate()
         {
             // Contains mode uses the template for custom filtering; StartsWith does not.
-            var isCustomFilteringApplied = this.TextSearchMode == ComboBoxTextSearchMode.Contains ? true : false;
+            var isCustomFilteringApplied = this.TextSearchMode == ComboBoxTextSearchMode.Contains;
             UpdateDropDownListViewItemTemplate(isCustomFilteringApplied);
         }
 

@@ -86,7 +86,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
                  }
                   // Tabs and line breaks split the text into lines, which are rejoined with single
                   // spaces; empty lines are dropped.
-                  if ((int)TextHighlightMode == (int)OccurrenceMode.FirstOccurrence && searchText!=null)
+                  if (TextHighlightMode == OccurrenceMode.FirstOccurrence && searchText!=null)
                 {
                   var lines=  text.Split(new char[] { '\t','\n','\r' }, StringSplitOptions.RemoveEmptyEntries);
 

@@ -47,7 +47,7 @@ namespace Syncfusion.Maui.Inputs.DropDownControls
         {
             if (View != null)
             {
-                (View as View)!.AddTouchListener(this);
+                View.AddTouchListener(this);
             }
         }
 
